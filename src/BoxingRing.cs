@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -13,7 +12,7 @@ namespace MadBoxing
     /// Singleton that holds the match state: both health values, player and enemy status, fists,
     /// enemy and effects, and routes impacts between them.
     /// </summary>
-    public sealed class BoxingRing : Game
+    public sealed class BoxingRing
     {
         public enum Roles { Player, Enemy };
         public enum PlayerState { Idle, Block, Attack, Hitted }
@@ -155,12 +154,12 @@ namespace MadBoxing
             // then restarted for the 2D effects and HUD; callers must have begun it and will end
             // it.
             spriteBatch.End();
-            MadBoxing.Instance.graphics.GraphicsDevice.RenderState.CullMode = CullMode.None;
-            MadBoxing.Instance.graphics.GraphicsDevice.RenderState.DepthBufferEnable = true;
+            MadBoxing.Instance.graphics.GraphicsDevice.RasterizerState = RasterizerState.CullNone;
+            MadBoxing.Instance.graphics.GraphicsDevice.DepthStencilState = DepthStencilState.Default;
             Enemy.Draw(view,projection);
             RightFist.Draw(view, projection);
             LeftFist.Draw(view, projection);
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.None);
+            spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
             effectsManager.Draw(spriteBatch);
 
 

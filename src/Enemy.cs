@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -148,12 +147,12 @@ namespace MadBoxing
             }
             foreach (ModelMesh mesh in currentModel.Meshes)
             {
-               foreach (Effect effect in mesh.Effects)
+               foreach (SkinnedEffect effect in mesh.Effects)
                 {
-                    effect.Parameters["Bones"].SetValue(bones);
+                    effect.SetBoneTransforms(bones);
 
-                    effect.Parameters["View"].SetValue(view);
-                    effect.Parameters["Projection"].SetValue(projection);
+                    effect.View = view;
+                    effect.Projection = projection;
                 }
                 mesh.Draw();
             }

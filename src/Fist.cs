@@ -149,13 +149,12 @@ namespace MadBoxing
 
             foreach (ModelMesh mesh in currentModel.Meshes)
             {
-                foreach (Effect effect in mesh.Effects)
+                foreach (SkinnedEffect effect in mesh.Effects)
                 {
-                    // The model's effects must expose Bones, View and Projection parameters or
-                    // these lookups fail.
-                    effect.Parameters["Bones"].SetValue(bones);
-                    effect.Parameters["View"].SetValue(view);
-                    effect.Parameters["Projection"].SetValue(projection);
+                    // The model's effects must be SkinnedEffects or this loop's cast fails.
+                    effect.SetBoneTransforms(bones);
+                    effect.View = view;
+                    effect.Projection = projection;
                 }
 
                 mesh.Draw();

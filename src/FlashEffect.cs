@@ -24,9 +24,9 @@ namespace MadBoxing
 
         public bool Update(GameTime gameTime)
         {
-            // Subtracts the millisecond part of total real time, not the frame delta, so the
+            // Subtracts the millisecond part of total game time, not the frame delta, so the
             // amount taken each frame varies between 0 and 999.
-            elapsedTime -= gameTime.TotalRealTime.Milliseconds;
+            elapsedTime -= gameTime.TotalGameTime.Milliseconds;
             if (elapsedTime <= 0)
             {
                 return true;

@@ -102,66 +102,7 @@ namespace MadBoxing
     /// <summary>
     /// Every member is static, so the tables are shared by the whole game.
     /// </summary>
-    public class LoadHelper
+    public partial class LoadHelper
     {
-        /// <summary>
-        /// The dictionaries are readonly and only exposed through getters, so callers can add and
-        /// replace entries but not swap the tables.
-        /// </summary>
-        private static readonly Dictionary<TextureEnum, Texture2D> textures = new Dictionary<TextureEnum, Texture2D>();
-        private static readonly Dictionary<OptionsTextureEnum, Texture2D> optionsTextures = new Dictionary<OptionsTextureEnum, Texture2D>();
-        private static readonly Dictionary<SongEnum, Song> songs = new Dictionary<SongEnum, Song>();
-        private static readonly Dictionary<SoundEnum, SoundEffect> sounds = new Dictionary<SoundEnum, SoundEffect>();
-        private static readonly Dictionary<FontEnum, SpriteFont> fonts = new Dictionary<FontEnum, SpriteFont>();
-        private static readonly Dictionary<ModelEnum, Model> models = new Dictionary<ModelEnum, Model>();
-
-        public static Dictionary<TextureEnum, Texture2D> Textures
-        {
-            get
-            {
-                return textures;
-            }
-        }
-
-        public static Dictionary<OptionsTextureEnum, Texture2D> OptionsTextures
-        {
-            get
-            {
-                return optionsTextures;
-            }
-        }
-
-        public static Dictionary<SongEnum, Song> Songs
-        {
-            get
-            {
-                return songs;
-            }
-        }
-
-        public static Dictionary<SoundEnum, SoundEffect> Sounds
-        {
-            get
-            {
-                return sounds;
-            }
-        }
-
-        public static Dictionary<FontEnum, SpriteFont> Fonts
-        {
-            get
-            {
-                return fonts;
-            }
-        }
-
-        public static Dictionary<ModelEnum, Model> Models
-        {
-            get
-            {
-                return models;
-            }
-        }
-
     }
 }

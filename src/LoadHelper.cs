@@ -13,7 +13,7 @@ namespace MadBoxing
     /// keyed by enum, so other classes read them directly instead of holding their own
     /// ContentManager.
     /// </summary>
-    static class LoadHelper
+    static partial class LoadHelper
     {
         /// <summary>
         /// Filled only by Load; until then this and the other dictionaries are null, so any lookup

@@ -104,8 +104,6 @@ namespace MadBoxing
             this.graphics.PreferredBackBufferHeight = height;
             Height = height;
 
-            this.graphics.MinimumVertexShaderProfile = ShaderProfile.VS_2_0;
-            this.graphics.MinimumPixelShaderProfile = ShaderProfile.PS_2_0;
 
             
             
@@ -233,15 +231,15 @@ namespace MadBoxing
         {
             GraphicsDevice device = graphics.GraphicsDevice;
 
-            device.RenderState.CullMode = CullMode.None;
-            device.RenderState.DepthBufferEnable = true;
+            device.RasterizerState = RasterizerState.CullNone;
+            device.DepthStencilState = DepthStencilState.Default;
 
             graphics.GraphicsDevice.Clear(Color.Black);            
             
             
             // Immediate sort mode draws sprites in call order, so later draws overlay earlier
             // ones.
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Immediate, SaveStateMode.None);
+            spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
             
             if (State == GameState.MainMenu)
             {
