@@ -21,7 +21,7 @@ namespace MadBoxing
         private List<HitEffect> effectsList;
         private List<Color> colorsList;
         /// <summary>
-        /// Order matters: CreateEffect picks by index, 0 to 6 for "nice" and 7 to 12 for "bad", so
+        /// Order matters: CreateEffect picks by index, 0 to 7 for "nice" and 8 to 13 for "bad", so
         /// inserting or reordering entries changes which words each side shows.
         /// </summary>
         private List<TextureEnum> texturesList;
@@ -116,14 +116,15 @@ namespace MadBoxing
                     float tangentalVelocity = random.Next(-45, 45);
                     tangentalVelocity = MathHelper.ToRadians(tangentalVelocity) % circle;
 
-                    // Next has an exclusive upper bound: (0, 7) picks entries 0 to 6 and (7, 13)
-                    // picks 7 to 12, so the last four textures are never chosen here.
+                    // Next has an exclusive upper bound: (0, 8) picks the eight positive words, 0 to 7,
+                    // and (8, 14) the six negative ones, 8 to 13; kod, winned and winner are never
+                    // chosen here.
                     if (type.Equals("nice"))
                         effectsList.Add(new HitEffect(colorsList[random.Next(colorsList.Count)], pos,
-                            texturesList[random.Next(0, 7)]));
+                            texturesList[random.Next(0, 8)]));
                     else if (type.Equals("bad"))
                         effectsList.Add(new HitEffect(colorsList[random.Next(colorsList.Count)], pos,
-                            texturesList[random.Next(7, 13)]));
+                            texturesList[random.Next(8, 14)]));
                 }
         }
 

@@ -103,15 +103,17 @@ namespace MadBoxing
 
             // Ends the clip 30 ms early and returns to Idle, so a clip of 600 ms is treated as
             // done after 570 ms.
-            if ((DateTime.Now - clipStarted).TotalMilliseconds > (clip.Duration.TotalMilliseconds - 30))
+            // An idle fist loops its clip and leaves the shared player status to the other fist.
+            if (oldAnimation != BoxingRing.Animations.Idle && (DateTime.Now - clipStarted).TotalMilliseconds > (clip.Duration.TotalMilliseconds - 30))
             {
                 clip_finnished = true;
                 oldAnimation = BoxingRing.Animations.Idle;
                 PlayClip(oldAnimation);
             }
-            // Impact lands at the clip's midpoint, e.g. 300 ms into a 600 ms jab, and temp_bool
-            // limits it to once per clip.
-            if ((DateTime.Now - clipStarted).TotalMilliseconds > (clip.Duration.TotalMilliseconds / 2) && BoxingRing.Instance.playerStatus == BoxingRing.PlayerState.Attack && temp_bool)
+            // Impact lands at the clip's midpoint, e.g. 300 ms into a 600 ms jab, only from the fist
+            // that punches, and temp_bool limits it to once per clip.
+            if ((DateTime.Now - clipStarted).TotalMilliseconds > (clip.Duration.TotalMilliseconds / 2) && BoxingRing.Instance.playerStatus == BoxingRing.PlayerState.Attack
+                && (oldAnimation == BoxingRing.Animations.Jab || oldAnimation == BoxingRing.Animations.Hook) && temp_bool)
             {
                 temp_bool = false;
                 BoxingRing.Instance.RegisterImpactFrom(BoxingRing.Roles.Player);

@@ -83,6 +83,8 @@ namespace MadBoxing
                         case 0:
                             //Start Game
                             MadBoxing.State = GameState.Game;
+                            // The match clock starts when the match does, not when it was set up.
+                            HUD.Instance.Initialize();
                             break;
                         case 1:
                             MadBoxing.State = GameState.OptionsMenu;
