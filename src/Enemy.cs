@@ -21,8 +21,7 @@ namespace MadBoxing
         private float Scale;
         private string Side;
         /// <summary>
-        /// MinValue makes the first elapsed check large, but only the Milliseconds component (0 to
-        /// 999) is compared.
+        /// MinValue makes the first elapsed check large, so the first Update restarts Idle.
         /// </summary>
         private DateTime clipStarted = DateTime.MinValue;
         private AnimationClip clip;
@@ -35,7 +34,7 @@ namespace MadBoxing
         private Boolean temp_bool;
         private BoxingRing.EnemyAnimations oldAnimation;
         private AI ai;
-        private float idleStartTime;
+        private long idleStartTime;
         private Boolean hitted = false;
         private int delay;
         public Enemy(Vector3 new_Translation, Vector3 new_Rotation, float new_Scale,string new_Side)
@@ -51,7 +50,7 @@ namespace MadBoxing
             clip = skinningData.AnimationClips["Idle"];
             animationPlayer.StartClip(clip);
             ai = AI.Instance;
-            idleStartTime = DateTime.Now.Second;
+            idleStartTime = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
             random = new Random(System.DateTime.Now.Millisecond);
             delay = 5;
             temp_bool = true;
@@ -82,7 +81,7 @@ namespace MadBoxing
                         BoxingRing.Instance.enemyStatus = BoxingRing.EnemyStatus.Attack;
                         break;
                     case BoxingRing.EnemyAnimations.Idle:
-                        idleStartTime = DateTime.Now.Second;
+                        idleStartTime = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
                         BoxingRing.Instance.enemyStatus = BoxingRing.EnemyStatus.Idle;
                         // Next(0, 3) gives 0 to 2 seconds of idle before the next automatic jab.
                         delay = random.Next(0, 3);
@@ -104,16 +103,14 @@ namespace MadBoxing
             animationPlayer.Update(gameTime.ElapsedGameTime, true, Matrix.Identity);
 
             ai.Think(this);
-            // Treats the clip as finished 20 ms before its end and returns to Idle; Milliseconds
-            // is only the sub-second part, so durations over a second never trigger this.
-            if ((DateTime.Now - clipStarted).Milliseconds > clip.Duration.TotalMilliseconds - 20)
+            // Treats the clip as finished 20 ms before its end and returns to Idle.
+            if ((DateTime.Now - clipStarted).TotalMilliseconds > clip.Duration.TotalMilliseconds - 20)
             {
                 oldAnimation = BoxingRing.EnemyAnimations.Idle;
                 PlayClip(oldAnimation);
             }
-            // Uses the seconds-of-minute field, which wraps from 59 to 0, making the difference
-            // negative for a while after the wrap.
-            if (DateTime.Now.Second - idleStartTime >= delay)
+            // Counts whole seconds passed since idle began, in a count that does not wrap.
+            if (DateTime.Now.Ticks / TimeSpan.TicksPerSecond - idleStartTime >= delay)
             {
                 if (random.Next(2) == 1)
                     PlayClip(BoxingRing.EnemyAnimations.Left_Jab);
@@ -122,7 +119,7 @@ namespace MadBoxing
             }
             // The punch lands halfway through the clip, only while the status is Attack, and
             // temp_bool limits it to once per clip.
-            if ((DateTime.Now - clipStarted).Milliseconds > clip.Duration.TotalMilliseconds / 2
+            if ((DateTime.Now - clipStarted).TotalMilliseconds > clip.Duration.TotalMilliseconds / 2
                 && BoxingRing.Instance.enemyStatus == BoxingRing.EnemyStatus.Attack && temp_bool)
             {
                 temp_bool = false;

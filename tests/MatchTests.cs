@@ -7,6 +7,7 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
+using SkinnedModel;
 using Xunit;
 
 namespace MadBoxing.Tests
@@ -58,7 +59,7 @@ namespace MadBoxing.Tests
             ring.playerHP = 50;
             object flash = TestGame.Private<object>(EffectsManager.Instance, "flashEffect");
             TestGame.Private<Enemy>(ring, "Enemy").PlayClip(BoxingRing.EnemyAnimations.Left_Jab);
-            // The flash lasts a few frames only.
+            // Stops at the hit, which starts a new flash.
             TestGame.Play(600, () => ring.playerHP != 50);
             Assert.Equal(41, ring.playerHP);
             Assert.NotNull(TestGame.Private<object>(EffectsManager.Instance, "flashEffect"));
@@ -70,6 +71,21 @@ namespace MadBoxing.Tests
             Assert.Equal(BoxingRing.EnemyStatus.Attack, ring.enemyStatus);
             TestGame.Play(600);
             Assert.Equal(51, ring.playerHP);
+
+            // A clip over a second long ends too, and an enemy idle 3 s, past its delay of 2 s, jabs
+            // on its own.
+            ring = TestGame.StartMatch(aiRoll: 99);
+            Enemy enemy = TestGame.Private<Enemy>(ring, "Enemy");
+            TestGame.SetPrivate(enemy, "random", new ScriptedRandom(2));
+            TestGame.Frame();
+            enemy.PlayClip(BoxingRing.EnemyAnimations.Hitted);
+            AnimationClip longClip = new AnimationClip(TimeSpan.FromSeconds(1.2), new List<Keyframe>());
+            TestGame.SetPrivate(enemy, "clip", longClip);
+            TestGame.Play(1500, () => TestGame.Private<AnimationClip>(enemy, "clip") != longClip);
+            Assert.Equal(BoxingRing.EnemyStatus.Idle, ring.enemyStatus);
+            TestGame.SetPrivate(enemy, "idleStartTime", DateTime.Now.Ticks / TimeSpan.TicksPerSecond - 3);
+            TestGame.Frame();
+            Assert.Equal(BoxingRing.EnemyStatus.Attack, ring.enemyStatus);
         }
 
         [Fact]
