@@ -26,12 +26,12 @@ namespace MadBoxing
             {
                 timeLastPressed = DateTime.Now;
 
-                // With a pad in simulator mode, UpperRight and LowerRight move the cursor instead
+                // With a pad in simulator mode, UpperLeft and LowerRight move the cursor instead
                 // of MoveUp and MoveDown.
                 if (MadBoxing.Instance.simulator == true && boxingControls.usePad)
                 {
 
-                    if (BoxingControls.Instance.CheckControls() == "UpperRight")
+                    if (BoxingControls.Instance.CheckControls() == "UpperLeft")
                     {
                         selected--;
                         // Keeps the cursor on the three buttons, 0 to 2, with no wrap-around.
@@ -67,8 +67,7 @@ namespace MadBoxing
                 }
             }
 
-            // UpperRight also confirms the choice, so in simulator pad mode moving up and
-            // selecting share a control.
+            // UpperRight confirms the choice in every mode, so no move shares its control.
             if (BoxingControls.Instance.CheckControls() == "UpperRight")
             {
                 // The 200 ms gap is kept on MadBoxing so a press that just changed screens does

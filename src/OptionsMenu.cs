@@ -49,7 +49,7 @@ namespace MadBoxing
                 // Change selected:
                 if (BoxingControls.Instance.usePad && MadBoxing.Instance.simulator == true)
                 {
-                    if (this.boxingControls.CheckControls() == "UpperRight")
+                    if (this.boxingControls.CheckControls() == "UpperLeft")
                     {
                         this.selected--;
                         // Clamping rather than wrapping: pressing up on row 0 stays on row 0.
@@ -80,8 +80,7 @@ namespace MadBoxing
                 }
             }
 
-            // UpperRight also confirms; in simulator pad mode the same input both moves up and
-            // activates the new row in one frame.
+            // UpperRight confirms in every mode; no move shares its control.
             if (this.boxingControls.CheckControls() == "UpperRight")
             {
                 // The 200 ms debounce is shared with other screens through

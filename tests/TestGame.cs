@@ -65,6 +65,25 @@ namespace MadBoxing.Tests
         }
 
         /// <summary>
+        /// Puts the controls in simulator pad mode, with keypad 7, 1, 9 and 3 standing in for the
+        /// pad's buttons bound to UpperLeft, LowerLeft, UpperRight and LowerRight, as no pad is here.
+        /// </summary>
+        public static void SimulatorPad(bool on)
+        {
+            BoxingControls controls = BoxingControls.Instance;
+            MadBoxing.Instance.simulator = on;
+            controls.usePad = on;
+            controls.InitializeControls();
+            if (on)
+            {
+                controls.Input.AssignControl(PlayerIndex.One, "UpperLeft", Keys.NumPad7);
+                controls.Input.AssignControl(PlayerIndex.One, "LowerLeft", Keys.NumPad1);
+                controls.Input.AssignControl(PlayerIndex.One, "UpperRight", Keys.NumPad9);
+                controls.Input.AssignControl(PlayerIndex.One, "LowerRight", Keys.NumPad3);
+            }
+        }
+
+        /// <summary>
         /// What the last frame drew, row by row.
         /// </summary>
         public static Color[] Screen()
