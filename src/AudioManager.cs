@@ -61,7 +61,7 @@ namespace MadBoxing
 
         public void PlayBackground(SongEnum new_song)
         {
-            backgroundMusic = LoadHelper.Songs[SongEnum.powerJuice];
+            backgroundMusic = LoadHelper.Songs[new_song];
         }
 
         public void PlaySound(string type)

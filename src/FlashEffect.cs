@@ -24,9 +24,8 @@ namespace MadBoxing
 
         public bool Update(GameTime gameTime)
         {
-            // Subtracts the millisecond part of total game time, not the frame delta, so the
-            // amount taken each frame varies between 0 and 999.
-            elapsedTime -= gameTime.TotalGameTime.Milliseconds;
+            // Counts down by the frame's elapsed milliseconds.
+            elapsedTime -= (float)gameTime.ElapsedGameTime.TotalMilliseconds;
             if (elapsedTime <= 0)
             {
                 return true;

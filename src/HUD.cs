@@ -87,7 +87,7 @@ namespace MadBoxing
                             new Rectangle(0, 30, this.enemyHealthbar.Width, 30),
                             Color.Red);
             spriteBatch.Draw(this.playerHealthbar,
-                            new Rectangle(MadBoxing.Width - this.enemyHealthbar.Width - 34, 30, this.enemyHealthbar.Width, 30),
+                            new Rectangle(MadBoxing.Width - this.enemyHealthbar.Width - 30, 30, this.enemyHealthbar.Width, 30),
                             new Rectangle(0, 0, this.enemyHealthbar.Width, 30),
                             Color.White);
 
